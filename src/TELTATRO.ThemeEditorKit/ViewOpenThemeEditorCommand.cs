@@ -17,7 +17,7 @@ namespace TELTATRO.ThemeEditorKit
             }
         }
 
-        public override System.Windows.Media.Imaging.BitmapSource LargeImage
+        public override object LargeImage
         {
             get
             {
