@@ -45,6 +45,8 @@ namespace TELTATRO.ThemeEditorKit
 			Controls.Add(tbFile);
 		}
 
+		public override bool OnCommand(CommandContext cc) => Editor.OnCommand(cc) || base.OnCommand(cc);
+
 		protected override void OnSizeChanged(System.EventArgs e)
 		{
 			base.OnSizeChanged(e);
