@@ -94,19 +94,19 @@ namespace TELTATRO.ThemeEditorKit
 				{
 					throw new Exception(S.Get(17, "Unable to parse xaml"));
 				}
-				foreach (IResourcePreviewer pci in _previewers)
+				foreach (IResourcePreviewer previewer in _previewers)
 				{
-					if (pci.MatchesType(resourceEntry.Value) == false)
+					if (previewer.MatchesType(resourceEntry.Value) == false)
 					{
 						continue;
 					}
 
-					if (pci.MatchesType(newResource) == false)
+					if (previewer.MatchesType(newResource) == false)
 					{
 						throw new Exception(
 							String.Format(
 								S.Get(16, "Style must be of type {0}"),
-								pci.ResourceType));
+								previewer.ResourceType));
 					}
 				}
 
@@ -188,26 +188,26 @@ namespace TELTATRO.ThemeEditorKit
 
 		private void PreviewResource(System.Collections.DictionaryEntry resource, bool highlight)
 		{
-			foreach (IResourcePreviewer pci in _previewers)
+			foreach (IResourcePreviewer previewer in _previewers)
 			{
 				object value = resource.Value;
-				if (pci.MatchesType(value))
+				if (previewer.MatchesType(value))
 				{
-					pci.SetResource(value);
+					previewer.SetResource(value);
 					ViewModel.SelectedDictionary[resource.Key] = value;
 
 					if (highlight)
 					{
 						HighlightResourceDictionary.ClearFast();
-						if (pci.CanHighlight)
+						if (previewer.CanHighlight)
 						{
-							HighlightResourceDictionary[resource.Key] = pci.GetHighlightedResource();
+							HighlightResourceDictionary[resource.Key] = previewer.GetHighlightedResource();
 						}
 					}
 				}
 				else
 				{
-					pci.Reset();
+					previewer.Reset();
 				}
 			}
 		}
