@@ -49,7 +49,7 @@ namespace TELTATRO.ThemeEditorKit
 			object sender,
 			System.ComponentModel.PropertyChangedEventArgs e)
 		{
-			if (e.PropertyName == "Highlight")
+			if (e.PropertyName == nameof(ThemeEditorViewModel.Highlight))
 			{
 				OnHighlightChanged();
 			}
@@ -177,7 +177,7 @@ namespace TELTATRO.ThemeEditorKit
 				return;
 			}
 
-			System.Xml.Linq.XDocument xaml = System.Xml.Linq.XDocument.Parse(
+			XDocument xaml = XDocument.Parse(
 				System.Windows.Markup.XamlWriter.Save(resource));
 
 			CodeEditor.SyntaxHighlighting = SyntaxHighlighting.Xml;
@@ -373,11 +373,11 @@ namespace TELTATRO.ThemeEditorKit
 		/// <summary>
 		/// Gets the code editor instance.
 		/// </summary>
-		CodeEditorView CodeEditor => (_host.Child as CodeEditorView);
+		CodeEditorView CodeEditor => _host.Child as CodeEditorView;
 
 		ThemeEditorViewModel ViewModel => DataContext as ThemeEditorViewModel;
 
-		System.Windows.ResourceDictionary HighlightResourceDictionary
+		ResourceDictionary HighlightResourceDictionary
 		{
 			get
 			{
@@ -392,7 +392,7 @@ namespace TELTATRO.ThemeEditorKit
 			}
 		}
 
-		System.Collections.Generic.IList<IResourcePreviewer> _previewers;
-		System.Windows.ResourceDictionary _highlightResourceDictionary;
+		IList<IResourcePreviewer> _previewers;
+		ResourceDictionary _highlightResourceDictionary;
 	}
 }

@@ -41,7 +41,7 @@ namespace TELTATRO.ThemeEditorKit
 					// Trim the root of the path if it's a user theme
 					if (rootUrl.IsPrefixOf(url))
 					{
-						resourceName = (url.ToRelative(rootUrl)).ToString();
+						resourceName = url.ToRelative(rootUrl).ToString();
 					}
 				}
 			}

@@ -10,7 +10,7 @@ namespace TELTATRO.ThemeEditorKit.Extensions
 		{
 			var originalKeys = resourceDictionary.Keys.Cast<object>().ToList();
 
-			for (int i = 0; i < originalKeys.Count(); i++)
+			for (int i = 0; i < originalKeys.Count; i++)
 			{
 				resourceDictionary.Remove(originalKeys[i]);
 			}
